@@ -422,8 +422,8 @@ public sealed class BackupForm : System.Windows.Forms.Form
 		if( tempForm.DialogResult == DialogResult.OK )
 		{
 			// Both boxes get the same value, so the match check in OK passes.
-			txbxPassword1.Text = tempForm.m_sPassword;
-			txbxPassword2.Text = tempForm.m_sPassword;
+			txbxPassword1.Text = tempForm.Result;
+			txbxPassword2.Text = tempForm.Result;
 		}
 		tempForm.Dispose();
 	}

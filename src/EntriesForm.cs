@@ -1,4 +1,6 @@
+using System;
 using System.Windows.Forms;
+using Password_Manager_Deluxe;
 
 public sealed partial class EntriesForm : System.Windows.Forms.Form
 {
@@ -50,5 +52,41 @@ public sealed partial class EntriesForm : System.Windows.Forms.Form
 			}
 		}
 		base.Dispose( disposing );
+	}
+
+	/// <summary>
+	/// One row per field of the entry, named and filled by the main window's field table.
+	/// </summary>
+	private void EntriesForm_Load( object sender, System.EventArgs e )
+	{
+		PasswordEntry Entry = m_AppForm.GetDatabase().GetEntry( m_nIndex );
+		for( int nField = 0; nField < m_MainForm.GetFieldCount(); nField++ )
+		{
+			lvEntries.Items.Add( new ListViewItem( new string[] { m_MainForm.GetFieldName( nField ), m_MainForm.GetFieldValue( Entry, nField ) } ) );
+		}
+	}
+
+	private void lvEntries_SelectedIndexChanged( object sender, System.EventArgs e )
+	{
+		if( lvEntries.SelectedItems.Count == 0 )
+			return;
+		lblName.Text = lvEntries.SelectedItems[0].Text;
+		lblValue.Text = lvEntries.SelectedItems[0].SubItems[1].Text;
+	}
+
+	/// <summary>
+	/// Copies the selected value; the context menu's Copy runs this too. A failed copy is ignored.
+	/// </summary>
+	private void btnCopy_Click( object sender, System.EventArgs e )
+	{
+		if( lvEntries.SelectedItems.Count == 0 )
+			return;
+		try
+		{
+			Clipboard.SetDataObject( lvEntries.SelectedItems[0].SubItems[1].Text, true );
+		}
+		catch( Exception )
+		{
+		}
 	}
 }

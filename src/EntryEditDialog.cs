@@ -190,14 +190,14 @@ public sealed class EntryEditDialog : Form
         iconButton.Click += new System.EventHandler(iconButton_Click);
         hidePasswordCheckBox.Appearance = System.Windows.Forms.Appearance.Button;
         hidePasswordCheckBox.AutoSize = true;
-        hidePasswordCheckBox.Image = ((System.Drawing.Image)(ImageResources.cp()));
+        hidePasswordCheckBox.Image = ((System.Drawing.Image)(ImageResources.GetShowPasswordImage()));
         hidePasswordCheckBox.Location = new System.Drawing.Point(368, 136);
         hidePasswordCheckBox.Name = LocalizedText.GetString(-842485499);
         hidePasswordCheckBox.Size = new System.Drawing.Size(22, 22);
         hidePasswordCheckBox.TabIndex = 8;
         hidePasswordCheckBox.UseVisualStyleBackColor = true;
         hidePasswordCheckBox.CheckedChanged += new System.EventHandler(hidePasswordCheckBox_CheckedChanged);
-        generatePasswordButton.Image = ((System.Drawing.Image)(ImageResources.dm()));
+        generatePasswordButton.Image = ((System.Drawing.Image)(ImageResources.GetGeneratePasswordImage()));
         generatePasswordButton.Location = new System.Drawing.Point(368, 103);
         generatePasswordButton.Name = LocalizedText.GetString(-842485493);
         generatePasswordButton.Size = new System.Drawing.Size(24, 24);
@@ -261,21 +261,21 @@ public sealed class EntryEditDialog : Form
         showInTrayLabel.Size = new System.Drawing.Size(96, 23);
         showInTrayLabel.TabIndex = 34;
         showInTrayLabel.Text = LocalizedText.GetString(-842471197);
-        attachFileButton.Image = ((System.Drawing.Image)(ImageResources.da()));
+        attachFileButton.Image = ((System.Drawing.Image)(ImageResources.GetAttachImage()));
         attachFileButton.Location = new System.Drawing.Point(308, 165);
         attachFileButton.Name = LocalizedText.GetString(-842471265);
         attachFileButton.Size = new System.Drawing.Size(24, 24);
         attachFileButton.TabIndex = 14;
         attachFileButton.UseVisualStyleBackColor = true;
         attachFileButton.Click += new System.EventHandler(attachFileButton_Click);
-        saveAttachmentButton.Image = ((System.Drawing.Image)(ImageResources.cv()));
+        saveAttachmentButton.Image = ((System.Drawing.Image)(ImageResources.GetSaveAttachmentImage()));
         saveAttachmentButton.Location = new System.Drawing.Point(368, 165);
         saveAttachmentButton.Name = LocalizedText.GetString(-842471247);
         saveAttachmentButton.Size = new System.Drawing.Size(24, 24);
         saveAttachmentButton.TabIndex = 16;
         saveAttachmentButton.UseVisualStyleBackColor = true;
         saveAttachmentButton.Click += new System.EventHandler(saveAttachmentButton_Click);
-        removeAttachmentButton.Image = ((System.Drawing.Image)(ImageResources.eb()));
+        removeAttachmentButton.Image = ((System.Drawing.Image)(ImageResources.GetRemoveAttachmentImage()));
         removeAttachmentButton.Location = new System.Drawing.Point(338, 165);
         removeAttachmentButton.Name = LocalizedText.GetString(-842471255);
         removeAttachmentButton.Size = new System.Drawing.Size(24, 24);
@@ -411,7 +411,7 @@ public sealed class EntryEditDialog : Form
         headerPanelLabel.Size = new System.Drawing.Size(434, 72);
         headerPanelLabel.TabIndex = 22;
         headerPictureBox.BackColor = System.Drawing.Color.White;
-        headerPictureBox.Image = ((System.Drawing.Image)(ImageResources.dr()));
+        headerPictureBox.Image = ((System.Drawing.Image)(ImageResources.GetEntryLogo()));
         headerPictureBox.Location = new System.Drawing.Point(19, 13);
         headerPictureBox.Name = LocalizedText.GetString(-842486829);
         headerPictureBox.Size = new System.Drawing.Size(48, 48);
@@ -473,24 +473,24 @@ public sealed class EntryEditDialog : Form
             // alone do not count as content.
             if ((titleTextBox.Text.Length == 0) && (usernameComboBox.Text.Length == 0) && (webpageTextBox.Text.Length == 0) && (passwordTextBox.Text.Length == 0) && (confirmPasswordTextBox.Text.Length == 0) && (notesTextBox.Text.Length == 0) && (attachmentTextBox.Text.Length == 0) && (otherTextBox.Text.Length == 0))
             {
-                System.Windows.Forms.MessageBox.Show(LocalizedText.GetString(-842469433), manager.aho().aga(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                System.Windows.Forms.MessageBox.Show(LocalizedText.GetString(-842469433), manager.GetSettings().GetApplicationTitle(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return;
             }
             // Checked before anything is written, so a mismatch leaves the username list and the
             // entry untouched.
             if (passwordTextBox.Text.CompareTo(confirmPasswordTextBox.Text) != 0)
             {
-                System.Windows.Forms.MessageBox.Show(LocalizedText.GetString(-842483770), manager.aho().aga(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                System.Windows.Forms.MessageBox.Show(LocalizedText.GetString(-842483770), manager.GetSettings().GetApplicationTitle(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 return;
             }
             // A username not seen before goes to the front of the shared list and of this combo
             // box, so it is offered first next time. An empty username is not excluded and can be
             // added once.
-            if (manager.aho().ais().IndexOf(usernameComboBox.Text) == -1)
+            if (manager.GetSettings().GetUsernames().IndexOf(usernameComboBox.Text) == -1)
             {
-                manager.aho().ais().Insert(0, usernameComboBox.Text);
+                manager.GetSettings().GetUsernames().Insert(0, usernameComboBox.Text);
                 usernameComboBox.Items.Insert(0, usernameComboBox.Text);
-                manager.bk(manager.aho().air());
+                manager.SaveCoreSettings(manager.GetSettings().GetSettingsFileLocation());
             }
             if (isNewEntry)
             {
@@ -558,14 +558,14 @@ public sealed class EntryEditDialog : Form
                 // attempts, so the loop ends only when that call returns true.
                 do
                 {
-                    newId = manager.ahq().aii();
+                    newId = manager.GetDataStore().NextInt();
                 }
-                while (!manager.ahn().akf(newId));
+                while (!manager.GetDatabase().IsIdFree(newId));
                 newEntry.SetId(newId);
                 // The id is registered before the entry is added, matching the order the entry
                 // collection is given elsewhere.
-                manager.ahn().agv(newId);
-                manager.ahn().agr(newEntry);
+                manager.GetDatabase().AddId(newId);
+                manager.GetDatabase().AddEntry(newEntry);
             }
             else
             {
@@ -573,60 +573,60 @@ public sealed class EntryEditDialog : Form
                 // the flag. Username and "other" edits have no handler and do not set it.
                 if (isModified)
                 {
-                    manager.ahn().akd(entryIndex).SetAnyFieldLastChanged(System.DateTime.Now);
+                    manager.GetDatabase().GetEntry(entryIndex).SetAnyFieldLastChanged(System.DateTime.Now);
                 }
-                manager.ahn().akd(entryIndex).SetIcon((int)(iconButton.Tag));
-                manager.ahn().akd(entryIndex).SetTitle(titleTextBox.Text);
-                manager.ahn().akd(entryIndex).SetUsername(usernameComboBox.Text);
+                manager.GetDatabase().GetEntry(entryIndex).SetIcon((int)(iconButton.Tag));
+                manager.GetDatabase().GetEntry(entryIndex).SetTitle(titleTextBox.Text);
+                manager.GetDatabase().GetEntry(entryIndex).SetUsername(usernameComboBox.Text);
                 if (webpageTextBox.Text.Length != 0)
                 {
                     string webpage = webpageTextBox.Text;
                     webpage = webpage.TrimStart(new char[] {'\\', '/', '.', ':'});
                     if (webpage.IndexOf(LocalizedText.GetString(-842469482)) == -1)
                     {
-                        manager.ahn().akd(entryIndex).SetWebpage(LocalizedText.GetString(-842469480) + webpage);
+                        manager.GetDatabase().GetEntry(entryIndex).SetWebpage(LocalizedText.GetString(-842469480) + webpage);
                     }
                     else
                     {
-                        manager.ahn().akd(entryIndex).SetWebpage(webpage);
+                        manager.GetDatabase().GetEntry(entryIndex).SetWebpage(webpage);
                     }
                 }
                 else
                 {
-                    manager.ahn().akd(entryIndex).SetWebpage(webpageTextBox.Text);
+                    manager.GetDatabase().GetEntry(entryIndex).SetWebpage(webpageTextBox.Text);
                 }
                 // The password-changed date moves only when the text actually differs from the
                 // stored password. Retyping the same value keeps the old date.
-                if (manager.ahn().akd(entryIndex).GetPassword().CompareTo(passwordTextBox.Text) != 0)
+                if (manager.GetDatabase().GetEntry(entryIndex).GetPassword().CompareTo(passwordTextBox.Text) != 0)
                 {
-                    manager.ahn().akd(entryIndex).SetPassword(passwordTextBox.Text);
-                    manager.ahn().akd(entryIndex).SetPasswordLastChanged(System.DateTime.Now);
+                    manager.GetDatabase().GetEntry(entryIndex).SetPassword(passwordTextBox.Text);
+                    manager.GetDatabase().GetEntry(entryIndex).SetPasswordLastChanged(System.DateTime.Now);
                 }
-                manager.ahn().akd(entryIndex).SetNotes(notesTextBox.Text);
-                manager.ahn().akd(entryIndex).SetOther(otherTextBox.Text);
+                manager.GetDatabase().GetEntry(entryIndex).SetNotes(notesTextBox.Text);
+                manager.GetDatabase().GetEntry(entryIndex).SetOther(otherTextBox.Text);
                 if (showInTrayCheckBox.Checked)
                 {
-                    manager.ahn().akd(entryIndex).SetShowInTray(true);
+                    manager.GetDatabase().GetEntry(entryIndex).SetShowInTray(true);
                 }
                 else
                 {
-                    manager.ahn().akd(entryIndex).SetShowInTray(false);
+                    manager.GetDatabase().GetEntry(entryIndex).SetShowInTray(false);
                 }
                 if (expiresDateTimePicker.Checked)
                 {
-                    manager.ahn().akd(entryIndex).SetExpires(expiresDateTimePicker.Value);
-                    manager.ahn().akd(entryIndex).SetDoesExpire(true);
+                    manager.GetDatabase().GetEntry(entryIndex).SetExpires(expiresDateTimePicker.Value);
+                    manager.GetDatabase().GetEntry(entryIndex).SetDoesExpire(true);
                 }
                 else
                 {
-                    manager.ahn().akd(entryIndex).SetDoesExpire(false);
+                    manager.GetDatabase().GetEntry(entryIndex).SetDoesExpire(false);
                 }
                 // Reloads only when the box holds a path different from the stored filename, which
                 // means a new file was picked. An empty box leaves the stored attachment as it is,
                 // because removal is applied by the remove button itself.
-                if ((attachmentTextBox.Text.Length != 0) && (manager.ahn().akd(entryIndex).GetAttachmentFilename().CompareTo(attachmentTextBox.Text) != 0))
+                if ((attachmentTextBox.Text.Length != 0) && (manager.GetDatabase().GetEntry(entryIndex).GetAttachmentFilename().CompareTo(attachmentTextBox.Text) != 0))
                 {
-                    manager.ahn().akd(entryIndex).LoadAttachment(attachmentTextBox.Text);
+                    manager.GetDatabase().GetEntry(entryIndex).LoadAttachment(attachmentTextBox.Text);
                 }
             }
         }
@@ -635,7 +635,7 @@ public sealed class EntryEditDialog : Form
     }
     private void EntryEditDialog_Load(Object sender, System.EventArgs e)
     {
-            if (manager.aho().aji())
+            if (manager.GetSettings().IsAlwaysOnTop())
             {
                 TopMost = true;
             }
@@ -661,11 +661,11 @@ public sealed class EntryEditDialog : Form
             usernameComboBox.Items.Clear();
             // A missing username list is replaced by an empty one so the loop below and the later
             // IndexOf calls never run on null.
-            if (manager.aho().ais() == null)
+            if (manager.GetSettings().GetUsernames() == null)
             {
-                manager.aho().afs(new System.Collections.ArrayList());
+                manager.GetSettings().SetUsernames(new System.Collections.ArrayList());
             }
-            foreach (string username in manager.aho().ais())
+            foreach (string username in manager.GetSettings().GetUsernames())
             {
                 usernameComboBox.Items.Add(username);
             }
@@ -673,7 +673,7 @@ public sealed class EntryEditDialog : Form
                 PasswordEntry entry;
                 if (!isNewEntry)
                 {
-                    entry = manager.ahn().akd(entryIndex);
+                    entry = manager.GetDatabase().GetEntry(entryIndex);
                     iconButton.Tag = entry.GetIcon();
                     titleTextBox.Text = entry.GetTitle();
                     usernameComboBox.Text = entry.GetUsername();
@@ -712,7 +712,7 @@ public sealed class EntryEditDialog : Form
                         }
                         catch (System.Exception ex)
                         {
-                            manager.ahs(ex.ToString());
+                            manager.ShowError(ex.ToString());
                             expiresDateTimePicker.Checked = false;
                         }
                     }
@@ -722,15 +722,15 @@ public sealed class EntryEditDialog : Form
                     }
                     // Runs on every open of an existing entry, including view-only and later
                     // Cancel, and is written straight to the stored entry.
-                    manager.ahn().akd(entryIndex).SetLastAccessed(System.DateTime.Now);
+                    manager.GetDatabase().GetEntry(entryIndex).SetLastAccessed(System.DateTime.Now);
                 }
                 else
                 {
                     removeAttachmentButton.Enabled = false;
                     saveAttachmentButton.Enabled = false;
-                    if (manager.aho().ajy())
+                    if (manager.GetSettings().HasUsernames())
                     {
-                        usernameComboBox.Text = manager.aho().ago();
+                        usernameComboBox.Text = manager.GetSettings().GetLastUsername();
                     }
                 }
                 // Requires Tag to be a valid index into imageList, for example a stored icon of 12
@@ -803,7 +803,7 @@ public sealed class EntryEditDialog : Form
         int bits = 0;
         double percent = 0;
         int strength = 0;
-            bits = manager.ahr(passwordTextBox.Text);
+            bits = manager.GetPasswordBits(passwordTextBox.Text);
             // The bits are capped at 9999 only for the label text. The percentage has its own cap
             // below.
             bits = (bits >= 9999) ? 9999 : bits;
@@ -858,7 +858,7 @@ public sealed class EntryEditDialog : Form
     {
             // Asks for confirmation only when an attachment already exists. Answering No keeps it
             // and leaves the file dialog closed.
-            if ((attachmentTextBox.Text.Length != 0) && (System.Windows.Forms.MessageBox.Show(LocalizedText.GetString(-842469464), manager.aho().aga(), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No))
+            if ((attachmentTextBox.Text.Length != 0) && (System.Windows.Forms.MessageBox.Show(LocalizedText.GetString(-842469464), manager.GetSettings().GetApplicationTitle(), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No))
             {
                 return;
             }
@@ -872,18 +872,18 @@ public sealed class EntryEditDialog : Form
                 removeAttachmentButton.Enabled = true;
                 saveAttachmentButton.Enabled = true;
                 isModified = true;
-                System.Windows.Forms.MessageBox.Show(LocalizedText.GetString(-842470186), manager.aho().aga(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                System.Windows.Forms.MessageBox.Show(LocalizedText.GetString(-842470186), manager.GetSettings().GetApplicationTitle(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
             }
     }
     private void removeAttachmentButton_Click(Object sender, System.EventArgs e)
     {
             // For an existing entry the attachment is cleared on the stored entry at once.
             // Cancelling the dialog afterwards does not bring it back.
-            if ((attachmentTextBox.Text.Length != 0) && (System.Windows.Forms.MessageBox.Show(LocalizedText.GetString(-842470046), manager.aho().aga(), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes))
+            if ((attachmentTextBox.Text.Length != 0) && (System.Windows.Forms.MessageBox.Show(LocalizedText.GetString(-842470046), manager.GetSettings().GetApplicationTitle(), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes))
             {
                 if (!isNewEntry)
                 {
-                    manager.ahn().akd(entryIndex).ClearAttachment();
+                    manager.GetDatabase().GetEntry(entryIndex).ClearAttachment();
                 }
                 attachmentTextBox.Text = System.String.Empty;
                 removeAttachmentButton.Enabled = false;
@@ -911,7 +911,7 @@ public sealed class EntryEditDialog : Form
                     }
                     else
                     {
-                        manager.ahn().akd(entryIndex).SaveAttachment(saveFileDialog.FileName);
+                        manager.GetDatabase().GetEntry(entryIndex).SaveAttachment(saveFileDialog.FileName);
                     }
                 }
             }

@@ -14,4 +14,9 @@ public sealed class NodeCollectionHolder
 	{
 		m_Nodes = Nodes;
 	}
+
+	public TreeNodeCollection GetNodes()
+	{
+		return m_Nodes;
+	}
 } // Class NodeCollectionHolder

@@ -639,15 +639,15 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 					// a character from a string held in the core settings.
 					char randomChar = randomChoice[passManager.GetCryptographer().CryptoRandomNumber(randomChoice.Length - 1)];
 					switch (randomChar) {
-						case 'l':
+						case 't':
 							currentPassword += passManager.GetCoreSettings().GetUppercase().Substring(passManager.GetCryptographer().CryptoRandomNumber(passManager.GetCoreSettings().GetUppercase().Length - 1), 1);
 							checkForUppercase = false;
 							break;
-						case 'n':
+						case 'u':
 							currentPassword += passManager.GetCoreSettings().GetNumbers().Substring(passManager.GetCryptographer().CryptoRandomNumber(passManager.GetCoreSettings().GetNumbers().Length - 1), 1);
 							checkForNumber = false;
 							break;
-						case 's':
+						case 'm':
 							currentPassword += passManager.GetCoreSettings().GetSymbols().Substring(passManager.GetCryptographer().CryptoRandomNumber(passManager.GetCoreSettings().GetSymbols().Length - 1), 1);
 							checkForSymbol = false;
 							break;

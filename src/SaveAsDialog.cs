@@ -55,7 +55,7 @@ public sealed class SaveAsDialog : System.Windows.Forms.Form
 		//initialize form tooltips
 		ToolTipDatabase ();
 		//set file name without directory info
-		tbFileName.Text = passwordManager.GetSettings().GetFileName().Substring(passwordManager.GetSettings().GetFileName().LastIndexOf('\\') +1);
+		tbFileName.Text = passwordManager.GetSettings().GetFileName().Substring(passwordManager.GetSettings().GetFileName().LastIndexOf(Path.DirectorySeparatorChar) +1);
 		//set file name without file extension
 		tbFileName.Text = tbFileName.Text.Substring(0, tbFileName.Text.LastIndexOf('.'));
 

@@ -42,4 +42,12 @@ public sealed partial class WelcomeForm : System.Windows.Forms.Form
 		}
 		base.Dispose( disposing );
 	}
+
+	/// <summary>
+	/// Shows where the program keeps its data.
+	/// </summary>
+	private void WelcomeForm_Load( object sender, System.EventArgs e )
+	{
+		txbxInfo.Text = m_AppForm.GetSettings().GetApplicationDataFolder();
+	}
 }
