@@ -19,6 +19,7 @@ public sealed class Cryptographer
 	private const int IvLength = 16;
 	private const int MacLength = 32;
 	private const int Iterations = 10000;
+	private static readonly RandomNumberGenerator Rng = new RNGCryptoServiceProvider();
 
 	/// <summary>
 	/// A uniform number in 0..max, max included; 0 when max is 0 or less.
@@ -33,24 +34,18 @@ public sealed class Cryptographer
 		uint range = (uint)max + 1;
 		uint limit = uint.MaxValue - ( uint.MaxValue % range + 1 ) % range;
 		uint draw;
-		using( RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider() )
+		do
 		{
-			do
-			{
-				rng.GetBytes( bytes );
-				draw = BitConverter.ToUInt32( bytes, 0 );
-			} while( draw > limit );
-		}
+			Rng.GetBytes( bytes );
+			draw = BitConverter.ToUInt32( bytes, 0 );
+		} while( draw > limit );
 		return (int)( draw % range );
 	}
 
 	public byte[] Encrypt( byte[] plain, string password )
 	{
 		byte[] salt = new byte[SaltLength];
-		using( RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider() )
-		{
-			rng.GetBytes( salt );
-		}
+		Rng.GetBytes( salt );
 		byte[] aesKey, macKey;
 		DeriveKeys( password, salt, out aesKey, out macKey );
 		using( Aes aes = Aes.Create() )

@@ -121,7 +121,7 @@ public sealed partial class PasswordManager
 		}
 		if( bMakeCurrent )
 		{
-			Database = db;
+			Set( db );
 			GetSettings().SetFilePath( sFile );
 			FillGroupTree();
 		}
