@@ -141,6 +141,7 @@ public sealed partial class EntriesForm
 		this.lblValue.Name = "lblValue";
 		this.lblValue.Size = new System.Drawing.Size(356, 24);
 		this.lblValue.TabIndex = 4;
+		this.lblValue.UseMnemonic = false;
 		// 
 		// btnCopy
 		// 

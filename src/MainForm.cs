@@ -363,6 +363,8 @@ public sealed class MainForm : System.Windows.Forms.Form
 		Text = m_AppForm.GetSettings().GetApplicationTitle();
 		if( m_AppForm.GetSettings().GetFileName().Length > 0 )
 			Text += " - " + m_AppForm.GetSettings().GetFileName();
+		mnuSaveCopy.Enabled = m_AppForm.GetSettings().GetFileName().Length > 0;
+		mnuAdd.Enabled = m_AppForm.GetSettings().GetFileName().Length > 0;
 
 		lvEntries.BeginUpdate();
 		lvEntries.Items.Clear();

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Password_Manager_Deluxe;
 using Xunit;
@@ -16,7 +17,11 @@ public class MainWindowTests
 		using (MainForm main = new MainForm(string.Empty))
 		using (Driver driver = new Driver())
 		{
-			driver.On<WelcomeForm>(welcome => Harness.Get<Button>(welcome, "btnOK").PerformClick());
+			driver.On<WelcomeForm>(welcome =>
+			{
+				Assert.False(Harness.Get<ToolStripMenuItem>(main, "mnuSaveCopy").Enabled || Harness.Get<ToolStripMenuItem>(main, "mnuAdd").Enabled);
+				Harness.Get<Button>(welcome, "btnOK").PerformClick();
+			});
 			driver.On<OptionsDialog>(options => Harness.Click(options, "OkButton_Click"));
 			driver.On<BackupForm>(form =>
 			{
@@ -31,6 +36,7 @@ public class MainWindowTests
 
 			Assert.Equal(10, password.Length);
 			Assert.EndsWith(path, main.Text);
+			Assert.True(Harness.Get<ToolStripMenuItem>(main, "mnuSaveCopy").Enabled && Harness.Get<ToolStripMenuItem>(main, "mnuAdd").Enabled);
 			Assert.Empty(Harness.Get<ListView>(main, "lvEntries").Items);
 			PasswordDB db = null;
 			Assert.Equal(0, Harness.NewManager().OpenDatabase(ref db, path, password, false));
@@ -134,6 +140,23 @@ public class MainWindowTests
 
 			Assert.Equal("Password=s3cret", shown);
 			Assert.Equal("s3cret", copied);
+		}
+	}
+
+	[Fact]
+	public void AboutBoxShowsTheAssemblyTitleAndVersionAndInAReleaseTheContactLine()
+	{
+		Harness.NewHome();
+		PasswordManager manager = Harness.NewManager();
+		Assembly program = typeof(PasswordManager).Assembly;
+		using (HelpDialog about = new HelpDialog(manager))
+		{
+			about.Show();
+			Assert.False(manager.UsingBeta());
+			Assert.Equal(program.GetCustomAttribute<AssemblyTitleAttribute>().Title, Harness.Get<Label>(about, "aboutText").Text);
+			Assert.Equal("Version " + program.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, Harness.Get<Label>(about, "mainText").Text);
+			Assert.StartsWith("Email: ", Harness.Get<Label>(about, "contactEmailText").Text);
+			Assert.DoesNotContain(manager.GetCoreSettings().GetApplicationDataFolder(), Harness.Get<Label>(about, "mainText2").Text);
 		}
 	}
 }
