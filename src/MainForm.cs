@@ -360,11 +360,12 @@ public sealed class MainForm : System.Windows.Forms.Form
 	/// </summary>
 	private void ShowDatabase()
 	{
+		string sFile = m_AppForm.GetSettings().GetFileName();
 		Text = m_AppForm.GetSettings().GetApplicationTitle();
-		if( m_AppForm.GetSettings().GetFileName().Length > 0 )
-			Text += " - " + m_AppForm.GetSettings().GetFileName();
-		mnuSaveCopy.Enabled = m_AppForm.GetSettings().GetFileName().Length > 0;
-		mnuAdd.Enabled = m_AppForm.GetSettings().GetFileName().Length > 0;
+		if( sFile.Length > 0 )
+			Text += " - " + sFile;
+		mnuSaveCopy.Enabled = sFile.Length > 0;
+		mnuAdd.Enabled = sFile.Length > 0;
 
 		lvEntries.BeginUpdate();
 		lvEntries.Items.Clear();
