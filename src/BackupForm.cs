@@ -435,7 +435,7 @@ public sealed class BackupForm : System.Windows.Forms.Form
 
 		// The browse dialog opens on the current path.
 		sfsaveDB.FileName = txbxFilePath.Text;
-		sfsaveDB.CheckFileExists = true;
+		sfsaveDB.CheckFileExists = false;
 		sfsaveDB.CheckPathExists = true;
 		if( sfsaveDB.ShowDialog() == DialogResult.OK )
 		{
@@ -475,7 +475,9 @@ public sealed class BackupForm : System.Windows.Forms.Form
 
 	void ApplyToolTips()
 	{
-		ToolTip InfoBox = new ToolTip();
+		if( components == null )
+			components = new System.ComponentModel.Container();
+		ToolTip InfoBox = new ToolTip( components );
 		// The tip stays 25 s, appears after 1 s, reappears after 0.5 s, and shows even when the
 		// form is not active.
 		InfoBox.AutoPopDelay = 25000;

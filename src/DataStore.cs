@@ -52,7 +52,7 @@ public sealed class DataStore {
 	}
 
 	public int NextBelow(int max) {
-		return this.NextBetween(0, max);
+		return this.NextBetween(0, max - 1);
 	}
 
 	public int NextBetween(int min, int max) {
@@ -63,7 +63,7 @@ public sealed class DataStore {
 			min = num;
 		}
 		// Example: NextBetween(1, 6) with a draw of 0.5 gives Floor(6 * 0.5 + 1) = 4.
-		return (int)Math.Floor((max - min + 1) * this.GenerateClosed() + min);
+		return (int)Math.Floor((max - min + 1) * this.GenerateHalfOpen() + min);
 	}
 
 	public float NextSingle() {

@@ -938,7 +938,9 @@ public sealed class EntryEditDialog : Form
     }
     private void SetupToolTips()
     {
-        System.Windows.Forms.ToolTip toolTip = new System.Windows.Forms.ToolTip();
+        if (components == null)
+            components = new System.ComponentModel.Container();
+        System.Windows.Forms.ToolTip toolTip = new System.Windows.Forms.ToolTip(components);
             // Delays are in milliseconds: 25 s visible, 1 s before first showing, 0.5 s between
             // controls.
             toolTip.AutoPopDelay = 25000;

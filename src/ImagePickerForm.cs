@@ -189,7 +189,7 @@ public sealed class ImagePickerForm : System.Windows.Forms.Form
 		// Initialize the pictures
 		imagebox.SmallImageList = m_Images;
 
-		for( int cnt = 0; cnt < (m_Images.Images.Count - 1); ++cnt )
+		for( int cnt = 0; cnt < m_Images.Images.Count; ++cnt )
 		{
 			ListViewItem tempItem = new ListViewItem();
 			// Each item's label is its image index as text.
@@ -212,7 +212,9 @@ public sealed class ImagePickerForm : System.Windows.Forms.Form
 
 	void ApplyToolTips()
 	{
-		ToolTip InfoBox = new ToolTip();
+		if( components == null )
+			components = new System.ComponentModel.Container();
+		ToolTip InfoBox = new ToolTip( components );
 		// The tip stays 25 s, appears after 1 s, reappears after 0.5 s, and shows even when the
 		// form is not active.
 		InfoBox.AutoPopDelay = 25000;

@@ -379,7 +379,9 @@ public sealed class OpenDatabaseForm : System.Windows.Forms.Form
     private void CreateToolTips()
     {
         //Create the ToolTip and associate with the Form container.
-        ToolTip toolTip1 = new ToolTip();
+        if (components == null)
+            components = new System.ComponentModel.Container();
+        ToolTip toolTip1 = new ToolTip(components);
 
         //Set up the delays for the ToolTip.
         toolTip1.AutoPopDelay = 25000;
@@ -402,9 +404,9 @@ public sealed class OpenDatabaseForm : System.Windows.Forms.Form
     {
         // Moves the cursor to the centre of the prompt label, clicks, then puts the cursor back
         // where it was. The position uses the label's bounds, which are relative to the group box,
-        // mapped through the form: a label at (8,65) sized 280x32 gives the point (148,81).
+        // mapped through the group box: a label at (8,65) sized 280x32 gives the point (148,81).
         System.Drawing.Point objCurrentMousePos = Cursor.Position;
-        Cursor.Position = this.PointToScreen(new System.Drawing.Point(lblReadPassword.Bounds.Left + lblReadPassword.Bounds.Size.Width
+        Cursor.Position = lblReadPassword.Parent.PointToScreen(new System.Drawing.Point(lblReadPassword.Bounds.Left + lblReadPassword.Bounds.Size.Width
             / 2, lblReadPassword.Bounds.Top + lblReadPassword.Bounds.Size.Height / 2));
         // The click goes to whatever window is under the cursor, so it must happen after the
         // cursor is moved and before it is restored.

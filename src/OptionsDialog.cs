@@ -708,6 +708,7 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 				// Waits at most 10000 ms; the clipboard is read even if the program is still
 				// running or failed to start.
 				proc.WaitForExit(10000);
+				proc.Dispose();
 			} catch (InvalidOperationException i) {
 				passManager.ShowErrorMessage(i.ToString());
 			} catch (Exception m) {
@@ -749,7 +750,9 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 	
 	private void ToolsLoad() {
 		/* These are the tooltips that pop up once the mouse hovers over something for a second. */
-		ToolTip ToolTip = new ToolTip();
+		if (components == null)
+			components = new System.ComponentModel.Container();
+		ToolTip ToolTip = new ToolTip(components);
 		// Delays are in milliseconds: 25000 keeps a tip up for 25 seconds, and 1000 shows it after
 		// 1 second.
 		ToolTip.AutoPopDelay = 25000;

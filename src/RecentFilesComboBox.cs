@@ -56,7 +56,7 @@ public sealed class RecentFilesComboBox : ComboBox {
 		if (m.Msg == 308L) {
 			Point point = base.PointToScreen(new Point(0, 0));
 			int x = point.X;
-			if (base.DropDownWidth > Screen.PrimaryScreen.WorkingArea.Width - x) {
+			if (base.DropDownWidth > Screen.GetWorkingArea(this).Right - x) {
 				Rectangle rectangle = base.RectangleToScreen(base.ClientRectangle);
 				int num = 0;
 				int num2 = 0;
@@ -66,14 +66,14 @@ public sealed class RecentFilesComboBox : ComboBox {
 				}
 				// If the visible items are taller than the space from the control's top to the
 				// bottom of the working area, the list opens above the control with a 2-pixel gap.
-				if (num > Screen.PrimaryScreen.WorkingArea.Height - base.PointToScreen(new Point(0, 0)).Y) {
+				if (num > Screen.GetWorkingArea(this).Bottom - base.PointToScreen(new Point(0, 0)).Y) {
 					num2 = rectangle.Top - num - 2;
 				} else {
 					num2 = rectangle.Bottom;
 				}
-				// Shifts the list left by the overflow; for example, a working width of 1920, x of
-				// 1800 and width of 200 moves it 80 pixels left.
-				num3 = rectangle.Left - (base.DropDownWidth - (Screen.PrimaryScreen.WorkingArea.Width - x));
+				// Shifts the list left by the overflow; for example, a working area ending at 1920, x
+				// of 1800 and width of 200 moves it 80 pixels left.
+				num3 = rectangle.Left - (base.DropDownWidth - (Screen.GetWorkingArea(this).Right - x));
 				RecentFilesComboBox.SetWindowPos(m.LParam, IntPtr.Zero, num3, num2, 0, 0, 1u);
 			}
 		}

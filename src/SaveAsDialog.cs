@@ -56,8 +56,9 @@ public sealed class SaveAsDialog : System.Windows.Forms.Form
 		ToolTipDatabase ();
 		//set file name without directory info
 		tbFileName.Text = passwordManager.GetSettings().GetFileName().Substring(passwordManager.GetSettings().GetFileName().LastIndexOf(Path.DirectorySeparatorChar) +1);
-		//set file name without file extension
-		tbFileName.Text = tbFileName.Text.Substring(0, tbFileName.Text.LastIndexOf('.'));
+		//set file name without file extension, if it has one
+		if (tbFileName.Text.LastIndexOf('.') >= 0)
+			tbFileName.Text = tbFileName.Text.Substring(0, tbFileName.Text.LastIndexOf('.'));
 
 		//clear export formats
 		lbFormat.Items.Clear ();
@@ -128,7 +129,9 @@ public sealed class SaveAsDialog : System.Windows.Forms.Form
 	private void ToolTipDatabase ()
 	{
 		//create tooltip
-		ToolTip frmToolTip = new ToolTip ();
+		if (components == null)
+			components = new System.ComponentModel.Container ();
+		ToolTip frmToolTip = new ToolTip (components);
 		//delay before hiding popup
 		frmToolTip.AutoPopDelay = 25000;
 		//very delay before displaying popup

@@ -249,7 +249,9 @@ public sealed class SelectionDialog : System.Windows.Forms.Form
 	private void ToolTipDatabase ()
 	{
 		//create tooltip
-		ToolTip frmToolTip = new ToolTip ();
+		if (components == null)
+			components = new System.ComponentModel.Container ();
+		ToolTip frmToolTip = new ToolTip (components);
 		//delay before hiding popup
 		frmToolTip.AutoPopDelay = 25000;
 		//very delay before displaying popup

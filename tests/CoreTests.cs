@@ -98,6 +98,21 @@ public class CoreTests
 	}
 
 	[Fact]
+	public void DataStoreNextBelowStaysUnderItsBoundAndNextBetweenReachesBothEnds()
+	{
+		DataStore store = new DataStore(5489);
+		bool[] below = new bool[3];
+		bool[] between = new bool[6];
+		for (int i = 0; i < 600; i++)
+		{
+			below[store.NextBelow(3)] = true;
+			between[store.NextBetween(1, 6) - 1] = true;
+		}
+		Assert.All(below, Assert.True);
+		Assert.All(between, Assert.True);
+	}
+
+	[Fact]
 	public void PasswordBitsGrowWithLengthAndWithEachCharacterClass()
 	{
 		PasswordManager manager = Harness.NewManager();

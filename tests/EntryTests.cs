@@ -27,7 +27,9 @@ public class EntryTests
 			int strength = 0;
 			driver.On<ImagePickerForm>(picker =>
 			{
-				Harness.Get<ListView>(picker, "imagebox").Items[3].Selected = true;
+				ListView images = Harness.Get<ListView>(picker, "imagebox");
+				Assert.Equal(Harness.Get<ImageList>(main, "imgEntries").Images.Count, images.Items.Count);
+				images.Items[3].Selected = true;
 				Harness.Click(picker, "OKClick");
 			});
 			driver.On<OptionsDialog>(options =>

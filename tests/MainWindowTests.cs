@@ -25,7 +25,12 @@ public class MainWindowTests
 			driver.On<OptionsDialog>(options => Harness.Click(options, "OkButton_Click"));
 			driver.On<BackupForm>(form =>
 			{
-				Harness.Get<TextBox>(form, "txbxFilePath").Text = path;
+				// Browse takes a file that does not exist yet. It then throws as it strips hidden
+				// characters, which are empty with the stand-in, but the path is already set.
+				driver.FilePath = path;
+				Record.Exception(() => Harness.Click(form, "btnFileBrowse_Click"));
+				Assert.Equal(path, Harness.Get<TextBox>(form, "txbxFilePath").Text);
+				Assert.Equal(0, driver.Messages);
 				Harness.Click(form, "btnRandGen_Click");
 				password = Harness.Get<TextBox>(form, "txbxPassword1").Text;
 				Assert.Equal(password, Harness.Get<TextBox>(form, "txbxPassword2").Text);

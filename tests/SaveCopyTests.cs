@@ -41,6 +41,20 @@ public class SaveCopyTests
 		}
 		PasswordDB copy = Harness.Reopen(Path.Combine(folder, "copy"));
 		Assert.Equal(new[] { "Bank", "Mail" }, Enumerable.Range(0, copy.GetEntryCount()).Select(i => copy.GetEntry(i).GetTitle()));
+
+		// A copy of the copy, whose name has no extension, suggests the whole name.
+		using (MainForm main = Harness.OpenMain(Path.Combine(folder, "copy")))
+		using (Driver driver = new Driver())
+		{
+			string name = null;
+			driver.On<SaveAsDialog>(dialog =>
+			{
+				name = Harness.Get<TextBox>(dialog, "tbFileName").Text;
+				Harness.Click(dialog, "btnCancel_Click");
+			});
+			Harness.Click(main, "mnuSaveCopy_Click");
+			Assert.Equal("copy", name);
+		}
 	}
 
 	[Fact]

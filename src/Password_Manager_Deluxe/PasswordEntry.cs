@@ -79,15 +79,17 @@ namespace Password_Manager_Deluxe
 			try
 			{
 				FileInfo fi = new FileInfo(file);
-				FileStream fs = new FileStream(file, FileMode.Open);
-				BinaryReader br = new BinaryReader(fs);
-				this.lAttachmentSize = fi.Length;	
-				// The (int) cast caps a single read at int range; ReadBytes may return fewer bytes
-				// than asked if the file shrinks after Length was taken, so the array length, not
-				// lAttachmentSize, is the count actually held.
-				this.bAttachmentContents = br.ReadBytes((int)this.lAttachmentSize);
-				fs.Close();
-				br.Close();
+				using (FileStream fs = new FileStream(file, FileMode.Open))
+				{
+					BinaryReader br = new BinaryReader(fs);
+					this.lAttachmentSize = fi.Length;	
+					// The (int) cast caps a single read at int range; ReadBytes may return fewer bytes
+					// than asked if the file shrinks after Length was taken, so the array length, not
+					// lAttachmentSize, is the count actually held.
+					this.bAttachmentContents = br.ReadBytes((int)this.lAttachmentSize);
+					fs.Close();
+					br.Close();
+				}
 				success = true;
 				// bAttachment and the file name are set only after the bytes are read, so a failed
 				// load leaves the earlier attachment fields as they were, apart from
@@ -123,13 +125,15 @@ namespace Password_Manager_Deluxe
 			{
 				// CreateNew throws if the target already exists, so an existing file is never
 				// overwritten and the method returns false instead.
-				FileStream fs = new FileStream(file, FileMode.CreateNew);
-				BinaryWriter bw = new BinaryWriter(fs);
-				// With no attachment loaded the contents are null and this write throws, which the
-				// catch turns into a false result.
-				bw.Write(this.bAttachmentContents);
-				fs.Close();
-				bw.Close();
+				using (FileStream fs = new FileStream(file, FileMode.CreateNew))
+				{
+					BinaryWriter bw = new BinaryWriter(fs);
+					// With no attachment loaded the contents are null and this write throws, which the
+					// catch turns into a false result.
+					bw.Write(this.bAttachmentContents);
+					fs.Close();
+					bw.Close();
+				}
 				success = true;
 			}
 			catch(Exception e)
