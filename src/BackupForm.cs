@@ -12,7 +12,7 @@ using System.Drawing.Imaging;
 /// </summary>
 public sealed class BackupForm : System.Windows.Forms.Form
 {
-	private System.ComponentModel.Container components = null;
+	private System.ComponentModel.Container components = new System.ComponentModel.Container();
 	private System.Windows.Forms.GroupBox grpbxDB;
 	private System.Windows.Forms.Button btnRandGen;
 	private System.Windows.Forms.Button btnOK;
@@ -475,8 +475,6 @@ public sealed class BackupForm : System.Windows.Forms.Form
 
 	void ApplyToolTips()
 	{
-		if( components == null )
-			components = new System.ComponentModel.Container();
 		ToolTip InfoBox = new ToolTip( components );
 		// The tip stays 25 s, appears after 1 s, reappears after 0.5 s, and shows even when the
 		// form is not active.

@@ -938,8 +938,6 @@ public sealed class EntryEditDialog : Form
     }
     private void SetupToolTips()
     {
-        if (components == null)
-            components = new System.ComponentModel.Container();
         System.Windows.Forms.ToolTip toolTip = new System.Windows.Forms.ToolTip(components);
             // Delays are in milliseconds: 25 s visible, 1 s before first showing, 0.5 s between
             // controls.
@@ -982,7 +980,7 @@ public sealed class EntryEditDialog : Form
     private System.Windows.Forms.Label anyFieldChangedLabel;
     private System.Windows.Forms.TextBox anyFieldChangedTextBox;
     private System.Windows.Forms.Label expiresLabel;
-    private System.ComponentModel.Container components = null;
+    private System.ComponentModel.Container components = new System.ComponentModel.Container();
     private PasswordManager manager;
     private bool isNewEntry = false;
     private string groupName = null;

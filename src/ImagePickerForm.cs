@@ -10,7 +10,7 @@ public sealed class ImagePickerForm : System.Windows.Forms.Form
 {
 	private System.Windows.Forms.Button btnOK;
 	private System.Windows.Forms.Button btnCancel;
-	private System.ComponentModel.IContainer components = null;
+	private System.ComponentModel.IContainer components = new System.ComponentModel.Container();
 
 	private System.Windows.Forms.ListView imagebox;
 	private ImageList m_Images;
@@ -212,8 +212,6 @@ public sealed class ImagePickerForm : System.Windows.Forms.Form
 
 	void ApplyToolTips()
 	{
-		if( components == null )
-			components = new System.ComponentModel.Container();
 		ToolTip InfoBox = new ToolTip( components );
 		// The tip stays 25 s, appears after 1 s, reappears after 0.5 s, and shows even when the
 		// form is not active.

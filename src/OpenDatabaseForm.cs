@@ -11,7 +11,7 @@ public sealed class OpenDatabaseForm : System.Windows.Forms.Form
 
     private System.Windows.Forms.Button cmdOK;
     private System.Windows.Forms.Button cmdCancel;
-    private System.ComponentModel.IContainer components;
+    private System.ComponentModel.IContainer components = new System.ComponentModel.Container();
     private System.Windows.Forms.GroupBox grpPW;
     private System.Windows.Forms.Label lblReadPassword;
     private System.Windows.Forms.TextBox txtPassword;
@@ -379,8 +379,6 @@ public sealed class OpenDatabaseForm : System.Windows.Forms.Form
     private void CreateToolTips()
     {
         //Create the ToolTip and associate with the Form container.
-        if (components == null)
-            components = new System.ComponentModel.Container();
         ToolTip toolTip1 = new ToolTip(components);
 
         //Set up the delays for the ToolTip.

@@ -27,7 +27,7 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 	private System.Windows.Forms.GroupBox ByManualGroup;
 	private System.Windows.Forms.GroupBox GenerateNewPasswordGroup;
 	
-	private System.ComponentModel.Container components = null;
+	private System.ComponentModel.Container components = new System.ComponentModel.Container();
 	private PasswordManager passManager;
 	private System.Windows.Forms.CheckBox exceptSimilarCheck;
 	private System.Windows.Forms.TextBox emailAddressTextBox;
@@ -750,8 +750,6 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 	
 	private void ToolsLoad() {
 		/* These are the tooltips that pop up once the mouse hovers over something for a second. */
-		if (components == null)
-			components = new System.ComponentModel.Container();
 		ToolTip ToolTip = new ToolTip(components);
 		// Delays are in milliseconds: 25000 keeps a tip up for 25 seconds, and 1000 shows it after
 		// 1 second.

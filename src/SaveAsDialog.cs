@@ -9,9 +9,9 @@ public sealed class SaveAsDialog : System.Windows.Forms.Form
 	/*----------------------------------------------------*/
 	private PasswordManager passwordManager;
 	/// <summary>
-	/// The tooltip is not added to this container, so Dispose does not release it.
+	/// The tooltip is added to this container, so Dispose releases it.
 	/// </summary>
-	private System.ComponentModel.IContainer components = null;
+	private System.ComponentModel.IContainer components = new System.ComponentModel.Container();
 	/*----------------------------------------------------*/
 	private System.Windows.Forms.PictureBox pbImage;
 	private System.Windows.Forms.Label lblTitle;
@@ -129,8 +129,6 @@ public sealed class SaveAsDialog : System.Windows.Forms.Form
 	private void ToolTipDatabase ()
 	{
 		//create tooltip
-		if (components == null)
-			components = new System.ComponentModel.Container ();
 		ToolTip frmToolTip = new ToolTip (components);
 		//delay before hiding popup
 		frmToolTip.AutoPopDelay = 25000;

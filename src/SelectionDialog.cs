@@ -23,10 +23,10 @@ public sealed class SelectionDialog : System.Windows.Forms.Form
 	private System.Windows.Forms.Label lblPrompt;
 	private System.Windows.Forms.Label lblHeader;
 	/// <summary>
-	/// The tooltip in ToolTipDatabase is built without this container, so disposing the form does
-	/// not dispose that tooltip.
+	/// The tooltip in ToolTipDatabase is built with this container, so disposing the form disposes
+	/// that tooltip.
 	/// </summary>
-	private System.ComponentModel.Container components = null;
+	private System.ComponentModel.Container components = new System.ComponentModel.Container();
 	/// <summary>
 	/// Set only after InitializeComponent returns. Nothing in the designer code may use it, but the
 	/// Load handler can, because Load runs later when the form is shown.
@@ -249,8 +249,6 @@ public sealed class SelectionDialog : System.Windows.Forms.Form
 	private void ToolTipDatabase ()
 	{
 		//create tooltip
-		if (components == null)
-			components = new System.ComponentModel.Container ();
 		ToolTip frmToolTip = new ToolTip (components);
 		//delay before hiding popup
 		frmToolTip.AutoPopDelay = 25000;
