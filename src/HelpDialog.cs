@@ -24,12 +24,12 @@ public sealed class HelpDialog:System.Windows.Forms.Form {
 		this.passManager = passManager;
 	}
 
-	protected override void Dispose(bool components) {
-		if (components)
+	protected override void Dispose(bool disposing) {
+		if (disposing)
 			if (this.components != null)
 				this.components.Dispose();
 		
-		base.Dispose(components);
+		base.Dispose(disposing);
 	}
 
 	#region Windows Form Designer generated code

@@ -52,16 +52,12 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 		this.passManager = passManager;
 	}
 
-	/// <summary>
-	/// The parameter shadows the field of the same name, so the field has to be reached through
-	/// this.
-	/// </summary>
-	protected override void Dispose(bool components) {
-		if (components)
+	protected override void Dispose(bool disposing) {
+		if (disposing)
 			if (this.components != null)
 				this.components.Dispose();
 		
-		base.Dispose(components);
+		base.Dispose(disposing);
 	}
 
 	#region Windows Form Designer generated code
@@ -411,7 +407,7 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 			TopMost = false;
 		
 		/* Load the tooltips */
-		ToolsLoad();
+		ApplyToolTips();
 		
 		/* Load the program type. */
 		if (passManager.GetCoreSettings().GetProgramType() == 0)
@@ -453,7 +449,7 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 		try {
 			// A stored length outside 1..999 makes the NumericUpDown throw; the catch then keeps
 			// the designer default of 10.
-			lengthNUD.Value = (decimal)passManager.GetCoreSettings().GetPasswordLength();
+			lengthNUD.Value = passManager.GetCoreSettings().GetPasswordLength();
 		} catch (Exception) { }
 		
 		emailAddressTextBox.Text = passManager.GetCoreSettings().GetEmailProgram();
@@ -584,10 +580,10 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 		Boolean checkForUppercase = false;
 		Boolean checkForNumber = false;
 		Boolean checkForSymbol = false;
-		Boolean doOutput = false;
-		Boolean doOutput2 = false;
-		Boolean doOutput3 = false;
-		Boolean doOutput4 = false;
+		Boolean useLowercase = false;
+		Boolean useUppercase = false;
+		Boolean useNumbers = false;
+		Boolean useSymbols = false;
 		Int32 y;
 		Process proc;
 		IDataObject iData;
@@ -599,22 +595,22 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 				if (characterSetGroup.GetItemCheckState(0) == CheckState.Checked) {
 					/* Add lowercase to sets */
 					randomChoice += "s";
-					doOutput = true;
+					useLowercase = true;
 				}
 				if (characterSetGroup.GetItemCheckState(1) == CheckState.Checked) {
 					/* add uppercase to sets */
 					randomChoice += "t";
-					doOutput2 = true;
+					useUppercase = true;
 				}
 				if (characterSetGroup.GetItemCheckState(2) == CheckState.Checked) {
 					/* add numbers to sets */
 					randomChoice += "u";
-					doOutput3 = true;
+					useNumbers = true;
 				}
 				if (characterSetGroup.GetItemCheckState(3) == CheckState.Checked) {
 					/* add symbols to sets */
 					randomChoice += "m";
-					doOutput4 = true;
+					useSymbols = true;
 				}
 				if (randomChoice == String.Empty) { /* If all of the sets are empty, */
 					/* there's no choice, no set selected. */
@@ -626,10 +622,10 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 			}
 			// Each flag starts true for a checked set and is cleared as characters are drawn; any
 			// still true at the end means a set did not appear.
-			checkForLowercase = doOutput;
-			checkForUppercase = doOutput2;
-			checkForNumber = doOutput3;
-			checkForSymbol = doOutput4;
+			checkForLowercase = useLowercase;
+			checkForUppercase = useUppercase;
+			checkForNumber = useNumbers;
+			checkForSymbol = useSymbols;
 			
 			/* Start generating the password. */
 			for (y = 0; y < (Int32)lengthNUD.Value; y++) {
@@ -676,10 +672,10 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 						// y = -1 becomes 0 after the loop increment, so generation starts over
 						// with the flags reset. Example: with 4 sets checked and length 3, this
 						// check is skipped, because 3 < 4.
-						checkForLowercase = doOutput;
-						checkForUppercase = doOutput2;
-						checkForNumber = doOutput3;
-						checkForSymbol = doOutput4;
+						checkForLowercase = useLowercase;
+						checkForUppercase = useUppercase;
+						checkForNumber = useNumbers;
+						checkForSymbol = useSymbols;
 						currentPassword = String.Empty;
 						y = -1;
 					}
@@ -709,10 +705,10 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 				// running or failed to start.
 				proc.WaitForExit(10000);
 				proc.Dispose();
-			} catch (InvalidOperationException i) {
-				passManager.ShowErrorMessage(i.ToString());
-			} catch (Exception m) {
-				passManager.ShowErrorMessage(m.ToString());
+			} catch (InvalidOperationException ex) {
+				passManager.ShowErrorMessage(ex.ToString());
+			} catch (Exception ex) {
+				passManager.ShowErrorMessage(ex.ToString());
 			}
 			
 			// Anything but text on the clipboard leaves the preview empty.
@@ -748,29 +744,29 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 		}
 	}
 	
-	private void ToolsLoad() {
+	private void ApplyToolTips() {
 		/* These are the tooltips that pop up once the mouse hovers over something for a second. */
-		ToolTip ToolTip = new ToolTip(components);
+		ToolTip toolTip = new ToolTip(components);
 		// Delays are in milliseconds: 25000 keeps a tip up for 25 seconds, and 1000 shows it after
 		// 1 second.
-		ToolTip.AutoPopDelay = 25000;
-		ToolTip.InitialDelay = 1000;
-		ToolTip.ReshowDelay = 500;
-		ToolTip.ShowAlways = true;
+		toolTip.AutoPopDelay = 25000;
+		toolTip.InitialDelay = 1000;
+		toolTip.ReshowDelay = 500;
+		toolTip.ShowAlways = true;
 		
-		ToolTip.SetToolTip(OkButton, "Click this button to return to the Password Manager Deluxe with all of your new settings.");
-		ToolTip.SetToolTip(CancelButton, "Click this button to return to the Password Manager Deluxe without applying any of the changes you've made.");
-		ToolTip.SetToolTip(ByProgramRadioButton, "Check this checkbox to generate passwords by the program.");
-		ToolTip.SetToolTip(ByManualRadioButton, "Check this checkbox to generate passwords manually.");
-		ToolTip.SetToolTip(characterSetGroup, "These are all of the character sets from which the password will be generated.");
-		ToolTip.SetToolTip(exceptSimilarCheck, "If you want to use a keyset, check this checkbox and select some of your own characters.");
-		ToolTip.SetToolTip(charactersToUseTextBox, "These are the lowercase, uppercase, numeric keys, and symbols from which passwords will be generated.");
-		ToolTip.SetToolTip(lengthNUD, "This is the final length of the generated password, expressed in characters.");
-		ToolTip.SetToolTip(emailAddressTextBox, "The path to the email program to generate the password.");
-		ToolTip.SetToolTip(LoadButton, "Click this to load the Email Program.");
-		ToolTip.SetToolTip(ServerNameTextBox, "The parameters sent to the email client at the program loads. This is usually fine by default.");
-		ToolTip.SetToolTip(PasswordBox, "The password currently displayed.");
-		ToolTip.SetToolTip(CopyButton, "Click this to copy the string to your personal clipboard.");
-		ToolTip.SetToolTip(GeneratePasswordButton, "Click this button to generate a new password.");
+		toolTip.SetToolTip(OkButton, "Click this button to return to the Password Manager Deluxe with all of your new settings.");
+		toolTip.SetToolTip(CancelButton, "Click this button to return to the Password Manager Deluxe without applying any of the changes you've made.");
+		toolTip.SetToolTip(ByProgramRadioButton, "Check this checkbox to generate passwords by the program.");
+		toolTip.SetToolTip(ByManualRadioButton, "Check this checkbox to generate passwords manually.");
+		toolTip.SetToolTip(characterSetGroup, "These are all of the character sets from which the password will be generated.");
+		toolTip.SetToolTip(exceptSimilarCheck, "If you want to use a keyset, check this checkbox and select some of your own characters.");
+		toolTip.SetToolTip(charactersToUseTextBox, "These are the lowercase, uppercase, numeric keys, and symbols from which passwords will be generated.");
+		toolTip.SetToolTip(lengthNUD, "This is the final length of the generated password, expressed in characters.");
+		toolTip.SetToolTip(emailAddressTextBox, "The path to the email program to generate the password.");
+		toolTip.SetToolTip(LoadButton, "Click this to load the Email Program.");
+		toolTip.SetToolTip(ServerNameTextBox, "The parameters sent to the email client at the program loads. This is usually fine by default.");
+		toolTip.SetToolTip(PasswordBox, "The password currently displayed.");
+		toolTip.SetToolTip(CopyButton, "Click this to copy the string to your personal clipboard.");
+		toolTip.SetToolTip(GeneratePasswordButton, "Click this button to generate a new password.");
 	}
 }

@@ -29,15 +29,15 @@ public sealed class SaveAsDialog : System.Windows.Forms.Form
 	/// </summary>
 	private IconComboBox lbFormat;
 	/*----------------------------------------------------*/
-	public SaveAsDialog ( PasswordManager fl )
+	public SaveAsDialog ( PasswordManager manager )
 	{
 		// Controls are built before passwordManager is stored. Nothing may use passwordManager
 		// until Load runs.
 		InitializeComponent ();
-		passwordManager = fl;
+		passwordManager = manager;
 	}
 	/*----------------------------------------------------*/
-	private void SaveAsDialog_Load ( object eh, System.EventArgs fm )
+	private void SaveAsDialog_Load ( object sender, System.EventArgs e )
 	{
 		//check if always on top is set
 		if ( passwordManager.GetSettings ().IsAlwaysOnTop () ) 
@@ -53,7 +53,7 @@ public sealed class SaveAsDialog : System.Windows.Forms.Form
 		}
 		
 		//initialize form tooltips
-		ToolTipDatabase ();
+		ApplyToolTips ();
 		//set file name without directory info
 		tbFileName.Text = passwordManager.GetSettings().GetFileName().Substring(passwordManager.GetSettings().GetFileName().LastIndexOf(Path.DirectorySeparatorChar) +1);
 		//set file name without file extension, if it has one
@@ -66,7 +66,7 @@ public sealed class SaveAsDialog : System.Windows.Forms.Form
 		lbFormat.LoadFormats ();
 	}
 	/*----------------------------------------------------*/
-	private void btnCancel_Click(object eh, System.EventArgs fm)
+	private void btnCancel_Click(object sender, System.EventArgs e)
 	{
 		//set return result to cancel
 		DialogResult = System.Windows.Forms.DialogResult.Cancel;
@@ -74,7 +74,7 @@ public sealed class SaveAsDialog : System.Windows.Forms.Form
 		Close ();
 	}
 	/*----------------------------------------------------*/
-	private void btnExport_Click(object eh, System.EventArgs fm)
+	private void btnExport_Click(object sender, System.EventArgs e)
 	{
 		// Passed by ref to ExportDatabase, which can fill it with error text when the export
 		// fails.
@@ -126,7 +126,7 @@ public sealed class SaveAsDialog : System.Windows.Forms.Form
 		}
 	}
 	/*----------------------------------------------------*/
-	private void ToolTipDatabase ()
+	private void ApplyToolTips ()
 	{
 		//create tooltip
 		ToolTip frmToolTip = new ToolTip (components);
@@ -150,11 +150,11 @@ public sealed class SaveAsDialog : System.Windows.Forms.Form
 	/// <summary>
 	/// Clean up any resources being used.
 	/// </summary>
-	protected override void Dispose(bool ff)
+	protected override void Dispose(bool disposing)
 	{
 		// Managed resources are released only when Dispose is called explicitly, not from a
 		// finalizer.
-		if (ff)
+		if (disposing)
 		{
 			if (components != null)
 			{
@@ -162,7 +162,7 @@ public sealed class SaveAsDialog : System.Windows.Forms.Form
 			}
 		}
 		// The base class disposes the child controls, including lbFormat and its group box.
-		base.Dispose(ff);
+		base.Dispose(disposing);
 	}
 
 	#region Windows Form Designer generated code

@@ -23,7 +23,7 @@ public sealed class SelectionDialog : System.Windows.Forms.Form
 	private System.Windows.Forms.Label lblPrompt;
 	private System.Windows.Forms.Label lblHeader;
 	/// <summary>
-	/// The tooltip in ToolTipDatabase is built with this container, so disposing the form disposes
+	/// The tooltip in ApplyToolTips is built with this container, so disposing the form disposes
 	/// that tooltip.
 	/// </summary>
 	private System.ComponentModel.Container components = new System.ComponentModel.Container();
@@ -33,18 +33,18 @@ public sealed class SelectionDialog : System.Windows.Forms.Form
 	/// </summary>
 	private PasswordManager passwordManager;
 	/*----------------------------------------------------*/
-	public SelectionDialog (PasswordManager fl)
+	public SelectionDialog (PasswordManager manager)
 	{
 		// The controls must exist before anything touches OptionList or the labels.
 		InitializeComponent ();
-		passwordManager = fl;
+		passwordManager = manager;
 	}
 	/*----------------------------------------------------*/
-	protected override void Dispose(bool ff)
+	protected override void Dispose(bool disposing)
 	{
 		// Managed members are released only on an explicit Dispose. A finalizer call passes false
 		// and skips this block.
-		if (ff)
+		if (disposing)
 		{
 			if (components != null)
 			{
@@ -53,7 +53,7 @@ public sealed class SelectionDialog : System.Windows.Forms.Form
 		}
 		// The base Form disposes the child controls added to Controls, whichever way this branch
 		// went.
-		base.Dispose ( ff );
+		base.Dispose ( disposing );
 	}
 	/*----------------------------------------------------*/
 	private void InitializeComponent ()
@@ -194,7 +194,7 @@ public sealed class SelectionDialog : System.Windows.Forms.Form
 
 	}
 	/*----------------------------------------------------*/
-	private void btnOkay_Click ( object eh, System.EventArgs fm )
+	private void btnOkay_Click ( object sender, System.EventArgs e )
 	{
 		//set return result to ok
 		DialogResult = System.Windows.Forms.DialogResult.OK;
@@ -202,7 +202,7 @@ public sealed class SelectionDialog : System.Windows.Forms.Form
 		Close ();
 	}
 	/*----------------------------------------------------*/
-	private void btnCancel_Click ( object eh, System.EventArgs fm )
+	private void btnCancel_Click ( object sender, System.EventArgs e )
 	{
 		//set return result to cancel
 		DialogResult = System.Windows.Forms.DialogResult.Cancel;
@@ -210,7 +210,7 @@ public sealed class SelectionDialog : System.Windows.Forms.Form
 		Close ();
 	}
 	/*----------------------------------------------------*/
-	private void SelectionDialog_Load(object eh, System.EventArgs fm)
+	private void SelectionDialog_Load(object sender, System.EventArgs e)
 	{
 		//check if always on top is set
 		if ( passwordManager.GetSettings().IsAlwaysOnTop() ) 
@@ -226,7 +226,7 @@ public sealed class SelectionDialog : System.Windows.Forms.Form
 		}
 		
 		//initialize form tooltips
-		ToolTipDatabase ();
+		ApplyToolTips ();
 
 		//initialize checkboxs
 		OptionList.SetItemCheckState(0, System.Windows.Forms.CheckState.Checked);
@@ -246,7 +246,7 @@ public sealed class SelectionDialog : System.Windows.Forms.Form
 		OptionList.Select ();
 	}
 	/*----------------------------------------------------*/
-	private void ToolTipDatabase ()
+	private void ApplyToolTips ()
 	{
 		//create tooltip
 		ToolTip frmToolTip = new ToolTip (components);
