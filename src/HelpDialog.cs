@@ -9,14 +9,14 @@ using System.Windows.Forms;
 /// </summary>
 public sealed class HelpDialog:System.Windows.Forms.Form {
 	private System.Windows.Forms.Button OkButton;
-	private System.Windows.Forms.Label mainText1;
+	private System.Windows.Forms.Label creditsText;
 	private System.Windows.Forms.Label contactEmailText;
-	private System.Windows.Forms.Label mainText2;
-	private System.Windows.Forms.Label aboutText;
+	private System.Windows.Forms.Label detailsText;
+	private System.Windows.Forms.Label mainTitle;
 	private System.ComponentModel.Container components = null;
 	private PictureBox mainPicture;
 	private Label mainText;
-	private Label mainTitle;
+	private Label mainPanel;
 	private PasswordManager passManager;
 	
 	public HelpDialog(PasswordManager passManager) {
@@ -35,24 +35,24 @@ public sealed class HelpDialog:System.Windows.Forms.Form {
 	#region Windows Form Designer generated code
 	private void InitializeComponent() {
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HelpDialog));
-		this.mainText1 = new System.Windows.Forms.Label();
+		this.creditsText = new System.Windows.Forms.Label();
 		this.OkButton = new System.Windows.Forms.Button();
-		this.mainText2 = new System.Windows.Forms.Label();
+		this.detailsText = new System.Windows.Forms.Label();
 		this.contactEmailText = new System.Windows.Forms.Label();
-		this.aboutText = new System.Windows.Forms.Label();
+		this.mainTitle = new System.Windows.Forms.Label();
 		this.mainPicture = new System.Windows.Forms.PictureBox();
 		this.mainText = new System.Windows.Forms.Label();
-		this.mainTitle = new System.Windows.Forms.Label();
+		this.mainPanel = new System.Windows.Forms.Label();
 		((System.ComponentModel.ISupportInitialize)(this.mainPicture)).BeginInit();
 		this.SuspendLayout();
 		//
-		// mainText1
+		// creditsText
 		//
-		this.mainText1.Location = new System.Drawing.Point(8, 80);
-		this.mainText1.Name = "mainText1";
-		this.mainText1.Size = new System.Drawing.Size(280, 16);
-		this.mainText1.TabIndex = 11;
-		this.mainText1.Text = "programming by Jordan Sample, (c) 2003, 2005";
+		this.creditsText.Location = new System.Drawing.Point(8, 80);
+		this.creditsText.Name = "creditsText";
+		this.creditsText.Size = new System.Drawing.Size(280, 16);
+		this.creditsText.TabIndex = 11;
+		this.creditsText.Text = "programming by Jordan Sample, (c) 2003, 2005";
 		//
 		// OkButton
 		//
@@ -72,25 +72,25 @@ public sealed class HelpDialog:System.Windows.Forms.Form {
 		this.contactEmailText.TabIndex = 19;
 		this.contactEmailText.Text = "Email: casey@mail.example";
 		//
-		// mainText2
+		// detailsText
 		//
-		this.mainText2.Location = new System.Drawing.Point(8, 128);
-		this.mainText2.Name = "mainText2";
-		this.mainText2.Size = new System.Drawing.Size(280, 32);
-		this.mainText2.TabIndex = 20;
-		this.mainText2.Text = "This version of Password Manager Deluxe have been modified by Casey Placeholder into" +
+		this.detailsText.Location = new System.Drawing.Point(8, 128);
+		this.detailsText.Name = "detailsText";
+		this.detailsText.Size = new System.Drawing.Size(280, 32);
+		this.detailsText.TabIndex = 20;
+		this.detailsText.Text = "This version of Password Manager Deluxe have been modified by Casey Placeholder into" +
 			" handy solution password manager for all platform using mono based C# language.";
 		//
-		// aboutText
+		// mainTitle
 		//
-		this.aboutText.BackColor = System.Drawing.Color.White;
-		this.aboutText.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-		this.aboutText.ForeColor = System.Drawing.Color.Blue;
-		this.aboutText.Location = new System.Drawing.Point(72, 16);
-		this.aboutText.Name = "aboutText";
-		this.aboutText.Size = new System.Drawing.Size(214, 23);
-		this.aboutText.TabIndex = 47;
-		this.aboutText.Text = "About Password Manager Deluxe";
+		this.mainTitle.BackColor = System.Drawing.Color.White;
+		this.mainTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+		this.mainTitle.ForeColor = System.Drawing.Color.Blue;
+		this.mainTitle.Location = new System.Drawing.Point(72, 16);
+		this.mainTitle.Name = "mainTitle";
+		this.mainTitle.Size = new System.Drawing.Size(214, 23);
+		this.mainTitle.TabIndex = 47;
+		this.mainTitle.Text = "About Password Manager Deluxe";
 		//
 		// mainPicture
 		//
@@ -113,15 +113,15 @@ public sealed class HelpDialog:System.Windows.Forms.Form {
 			"sitive passwords. The source code has been modded for working on GNU/Linux and M" +
 			"S Windows.";
 		//
-		// mainTitle
+		// mainPanel
 		//
-		this.mainTitle.BackColor = System.Drawing.Color.White;
-		this.mainTitle.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-		this.mainTitle.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.mainTitle.Location = new System.Drawing.Point(-8, 0);
-		this.mainTitle.Name = "mainTitle";
-		this.mainTitle.Size = new System.Drawing.Size(309, 72);
-		this.mainTitle.TabIndex = 45;
+		this.mainPanel.BackColor = System.Drawing.Color.White;
+		this.mainPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+		this.mainPanel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+		this.mainPanel.Location = new System.Drawing.Point(-8, 0);
+		this.mainPanel.Name = "mainPanel";
+		this.mainPanel.Size = new System.Drawing.Size(309, 72);
+		this.mainPanel.TabIndex = 45;
 		//
 		// Credits
 		//
@@ -130,13 +130,13 @@ public sealed class HelpDialog:System.Windows.Forms.Form {
 		this.CancelButton = this.OkButton;
 		this.ClientSize = new System.Drawing.Size(298, 200);
 		this.Controls.Add(this.mainPicture);
-		this.Controls.Add(this.aboutText);
-		this.Controls.Add(this.mainText);
 		this.Controls.Add(this.mainTitle);
-		this.Controls.Add(this.mainText2);
+		this.Controls.Add(this.mainText);
+		this.Controls.Add(this.mainPanel);
+		this.Controls.Add(this.detailsText);
 		this.Controls.Add(this.contactEmailText);
 		this.Controls.Add(this.OkButton);
-		this.Controls.Add(this.mainText1);
+		this.Controls.Add(this.creditsText);
 		this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 		this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 		this.MaximizeBox = false;
@@ -157,16 +157,16 @@ public sealed class HelpDialog:System.Windows.Forms.Form {
 		else
 			TopMost = false;
 		/* These are all the credits. */
-		aboutText.Text = passManager.GetCoreSettings().GetApplicationTitle();
+		mainTitle.Text = passManager.GetCoreSettings().GetApplicationTitle();
 		mainText.Text = "Version " + passManager.GetCoreSettings().GetApplicationVersion();
 		
 		// Beta builds show the application data folder in place of the contact lines.
 		if (passManager.UsingBeta()) {
 			contactEmailText.Text = "TECHNICAL DETAILS:";
-			mainText2.Text = "Application Data Folder: " + passManager.GetCoreSettings().GetApplicationDataFolder();
+			detailsText.Text = "Application Data Folder: " + passManager.GetCoreSettings().GetApplicationDataFolder();
 		} else {
 			contactEmailText.Text = "Email: casey@mail.example";
-			mainText2.Text = "This version of Password Manager Deluxe have been modified by Casey Placeholder into" +
+			detailsText.Text = "This version of Password Manager Deluxe have been modified by Casey Placeholder into" +
 				" handy solution password manager for all platform using mono based C# language.";
 		}
 	}

@@ -33,9 +33,9 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 	private System.Windows.Forms.TextBox emailAddressTextBox;
 	private System.Windows.Forms.Button CopyButton;
 	private System.Windows.Forms.PictureBox mainPicture;
-	private System.Windows.Forms.Label mainPanel;
-	private System.Windows.Forms.Label mainText;
 	private System.Windows.Forms.Label mainTitle;
+	private System.Windows.Forms.Label mainText;
+	private System.Windows.Forms.Label mainPanel;
 	private System.Windows.Forms.Button LoadButton;
 	private System.Windows.Forms.OpenFileDialog OpenFileDialogForLoad;
 	private System.Windows.Forms.Label emailAddressLabel;
@@ -85,9 +85,9 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 		this.PasswordBox = new System.Windows.Forms.TextBox();
 		this.CancelButton = new System.Windows.Forms.Button();
 		this.OkButton = new System.Windows.Forms.Button();
-		this.mainPanel = new System.Windows.Forms.Label();
-		this.mainText = new System.Windows.Forms.Label();
 		this.mainTitle = new System.Windows.Forms.Label();
+		this.mainText = new System.Windows.Forms.Label();
+		this.mainPanel = new System.Windows.Forms.Label();
 		this.mainPicture = new System.Windows.Forms.PictureBox();
 		this.OpenFileDialogForLoad = new System.Windows.Forms.OpenFileDialog();
 		this.ByProgramGroup.SuspendLayout();
@@ -317,16 +317,16 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 		this.OkButton.Text = "OK";
 		this.OkButton.Click += new System.EventHandler(this.OkButton_Click);
 		//
-		// mainPanel
+		// mainTitle
 		//
-		this.mainPanel.BackColor = System.Drawing.Color.White;
-		this.mainPanel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-		this.mainPanel.ForeColor = System.Drawing.Color.Blue;
-		this.mainPanel.Location = new System.Drawing.Point(72, 16);
-		this.mainPanel.Name = "mainPanel";
-		this.mainPanel.Size = new System.Drawing.Size(349, 23);
-		this.mainPanel.TabIndex = 28;
-		this.mainPanel.Text = "Credits";
+		this.mainTitle.BackColor = System.Drawing.Color.White;
+		this.mainTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+		this.mainTitle.ForeColor = System.Drawing.Color.Blue;
+		this.mainTitle.Location = new System.Drawing.Point(72, 16);
+		this.mainTitle.Name = "mainTitle";
+		this.mainTitle.Size = new System.Drawing.Size(349, 23);
+		this.mainTitle.TabIndex = 28;
+		this.mainTitle.Text = "Credits";
 		//
 		// mainText
 		//
@@ -338,15 +338,15 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 		this.mainText.Text = "Welcome to the Password Manager Deluxe! This is a secure password manager for stor" +
 			"ing and managing sensitive passwords. The options can be altered here.";
 		//
-		// mainTitle
+		// mainPanel
 		//
-		this.mainTitle.BackColor = System.Drawing.Color.White;
-		this.mainTitle.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-		this.mainTitle.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.mainTitle.Location = new System.Drawing.Point(-8, 0);
-		this.mainTitle.Name = "mainTitle";
-		this.mainTitle.Size = new System.Drawing.Size(453, 72);
-		this.mainTitle.TabIndex = 26;
+		this.mainPanel.BackColor = System.Drawing.Color.White;
+		this.mainPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+		this.mainPanel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+		this.mainPanel.Location = new System.Drawing.Point(-8, 0);
+		this.mainPanel.Name = "mainPanel";
+		this.mainPanel.Size = new System.Drawing.Size(453, 72);
+		this.mainPanel.TabIndex = 26;
 		//
 		// mainPicture
 		//
@@ -365,9 +365,9 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 		base.CancelButton = this.CancelButton;
 		this.ClientSize = new System.Drawing.Size(440, 398);
 		this.Controls.Add(this.mainPicture);
-		this.Controls.Add(this.mainPanel);
-		this.Controls.Add(this.mainText);
 		this.Controls.Add(this.mainTitle);
+		this.Controls.Add(this.mainText);
+		this.Controls.Add(this.mainPanel);
 		this.Controls.Add(this.OkButton);
 		this.Controls.Add(this.CancelButton);
 		this.Controls.Add(this.GenerateNewPasswordGroup);

@@ -158,10 +158,10 @@ public class MainWindowTests
 		{
 			about.Show();
 			Assert.False(manager.UsingBeta());
-			Assert.Equal(program.GetCustomAttribute<AssemblyTitleAttribute>().Title, Harness.Get<Label>(about, "aboutText").Text);
+			Assert.Equal(program.GetCustomAttribute<AssemblyTitleAttribute>().Title, Harness.Get<Label>(about, "mainTitle").Text);
 			Assert.Equal("Version " + program.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, Harness.Get<Label>(about, "mainText").Text);
 			Assert.StartsWith("Email: ", Harness.Get<Label>(about, "contactEmailText").Text);
-			Assert.DoesNotContain(manager.GetCoreSettings().GetApplicationDataFolder(), Harness.Get<Label>(about, "mainText2").Text);
+			Assert.DoesNotContain(manager.GetCoreSettings().GetApplicationDataFolder(), Harness.Get<Label>(about, "detailsText").Text);
 		}
 	}
 }
