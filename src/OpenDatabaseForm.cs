@@ -15,17 +15,17 @@ public sealed class OpenDatabaseForm : System.Windows.Forms.Form
     private System.Windows.Forms.GroupBox grpPW;
     private System.Windows.Forms.Label lblReadPassword;
     private System.Windows.Forms.TextBox txtPassword;
-    private System.Windows.Forms.Label lbl1;
+    private System.Windows.Forms.Label lblPassword;
     private System.Windows.Forms.CheckBox chkShowHide;
-    private System.Windows.Forms.PictureBox pb1;
-    private System.Windows.Forms.Label lbl2;
-    private System.Windows.Forms.Label lbl3;
-    private System.Windows.Forms.Label lbl4;
+    private System.Windows.Forms.PictureBox pbLogo;
+    private System.Windows.Forms.Label lblHeaderBack;
+    private System.Windows.Forms.Label lblMsg;
+    private System.Windows.Forms.Label lblTitle;
     private PasswordManager frmMain;
     private string sFilenameFirst;
     private System.Windows.Forms.Label lblOpenOrMerge;
     private RecentFilesComboBox cmbFilename;
-    private Button cmdCreatingOrResetting;
+    private Button cmdReset;
     public PasswordDB Database;
 
     [DllImport("user32.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.StdCall)]
@@ -33,15 +33,15 @@ public sealed class OpenDatabaseForm : System.Windows.Forms.Form
 
 
     /// <summary>
-    /// pw is held by reference in Database, and cmdOK passes Database by ref, so after OK the
+    /// database is held by reference in Database, and cmdOK passes Database by ref, so after OK the
     /// caller reads the opened database from this field.
     /// </summary>
-    public OpenDatabaseForm(PasswordManager f, string s, ref PasswordDB pw)
+    public OpenDatabaseForm(PasswordManager manager, string filename, ref PasswordDB database)
     {
         InitializeComponent();
-        frmMain = f;
-        sFilenameFirst = s;
-        Database = pw;
+        frmMain = manager;
+        sFilenameFirst = filename;
+        Database = database;
     }
 
     //simulates a left mouse click at the current cursor position
@@ -74,14 +74,14 @@ public sealed class OpenDatabaseForm : System.Windows.Forms.Form
         this.chkShowHide = new System.Windows.Forms.CheckBox();
         this.lblReadPassword = new System.Windows.Forms.Label();
         this.txtPassword = new System.Windows.Forms.TextBox();
-        this.lbl1 = new System.Windows.Forms.Label();
-        this.lbl4 = new System.Windows.Forms.Label();
-        this.lbl3 = new System.Windows.Forms.Label();
-        this.lbl2 = new System.Windows.Forms.Label();
-        this.pb1 = new System.Windows.Forms.PictureBox();
-        this.cmdCreatingOrResetting = new System.Windows.Forms.Button();
+        this.lblPassword = new System.Windows.Forms.Label();
+        this.lblTitle = new System.Windows.Forms.Label();
+        this.lblMsg = new System.Windows.Forms.Label();
+        this.lblHeaderBack = new System.Windows.Forms.Label();
+        this.pbLogo = new System.Windows.Forms.PictureBox();
+        this.cmdReset = new System.Windows.Forms.Button();
         this.grpPW.SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)this.pb1).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)this.pbLogo).BeginInit();
         this.SuspendLayout();
         // 
         // cmdOK
@@ -110,7 +110,7 @@ public sealed class OpenDatabaseForm : System.Windows.Forms.Form
         this.grpPW.Controls.Add(this.chkShowHide);
         this.grpPW.Controls.Add(this.lblReadPassword);
         this.grpPW.Controls.Add(this.txtPassword);
-        this.grpPW.Controls.Add(this.lbl1);
+        this.grpPW.Controls.Add(this.lblPassword);
         this.grpPW.Location = new System.Drawing.Point(8, 72);
         this.grpPW.Name = "grpPW";
         this.grpPW.Size = new System.Drawing.Size(296, 132);
@@ -165,63 +165,63 @@ public sealed class OpenDatabaseForm : System.Windows.Forms.Form
         this.txtPassword.Size = new System.Drawing.Size(161, 20);
         this.txtPassword.TabIndex = 2;
         // 
-        // lbl1
+        // lblPassword
         // 
-        this.lbl1.Location = new System.Drawing.Point(9, 100);
-        this.lbl1.Name = "lbl1";
-        this.lbl1.Size = new System.Drawing.Size(96, 16);
-        this.lbl1.TabIndex = 44;
-        this.lbl1.Text = "&Password:";
-        this.lbl1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        this.lblPassword.Location = new System.Drawing.Point(9, 100);
+        this.lblPassword.Name = "lblPassword";
+        this.lblPassword.Size = new System.Drawing.Size(96, 16);
+        this.lblPassword.TabIndex = 44;
+        this.lblPassword.Text = "&Password:";
+        this.lblPassword.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         // 
-        // lbl4
+        // lblTitle
         // 
-        this.lbl4.BackColor = System.Drawing.Color.White;
-        this.lbl4.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-        this.lbl4.ForeColor = System.Drawing.Color.Blue;
-        this.lbl4.Location = new System.Drawing.Point(72, 16);
-        this.lbl4.Name = "lbl4";
-        this.lbl4.Size = new System.Drawing.Size(232, 23);
-        this.lbl4.TabIndex = 48;
-        this.lbl4.Text = "Select or Verify Password";
+        this.lblTitle.BackColor = System.Drawing.Color.White;
+        this.lblTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+        this.lblTitle.ForeColor = System.Drawing.Color.Blue;
+        this.lblTitle.Location = new System.Drawing.Point(72, 16);
+        this.lblTitle.Name = "lblTitle";
+        this.lblTitle.Size = new System.Drawing.Size(232, 23);
+        this.lblTitle.TabIndex = 48;
+        this.lblTitle.Text = "Select or Verify Password";
         // 
-        // lbl3
+        // lblMsg
         // 
-        this.lbl3.BackColor = System.Drawing.Color.White;
-        this.lbl3.Location = new System.Drawing.Point(72, 39);
-        this.lbl3.Name = "lbl3";
-        this.lbl3.Size = new System.Drawing.Size(232, 28);
-        this.lbl3.TabIndex = 47;
-        this.lbl3.Text = "Password Retrieval";
+        this.lblMsg.BackColor = System.Drawing.Color.White;
+        this.lblMsg.Location = new System.Drawing.Point(72, 39);
+        this.lblMsg.Name = "lblMsg";
+        this.lblMsg.Size = new System.Drawing.Size(232, 28);
+        this.lblMsg.TabIndex = 47;
+        this.lblMsg.Text = "Password Retrieval";
         // 
-        // lbl2
+        // lblHeaderBack
         // 
-        this.lbl2.BackColor = System.Drawing.Color.White;
-        this.lbl2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-        this.lbl2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-        this.lbl2.Location = new System.Drawing.Point(-8, 0);
-        this.lbl2.Name = "lbl2";
-        this.lbl2.Size = new System.Drawing.Size(326, 72);
-        this.lbl2.TabIndex = 46;
+        this.lblHeaderBack.BackColor = System.Drawing.Color.White;
+        this.lblHeaderBack.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+        this.lblHeaderBack.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+        this.lblHeaderBack.Location = new System.Drawing.Point(-8, 0);
+        this.lblHeaderBack.Name = "lblHeaderBack";
+        this.lblHeaderBack.Size = new System.Drawing.Size(326, 72);
+        this.lblHeaderBack.TabIndex = 46;
         // 
-        // pb1
+        // pbLogo
         // 
-        this.pb1.BackColor = System.Drawing.Color.White;
-        this.pb1.Image = ((System.Drawing.Image)(ImageResources.key_blueandred));
-        this.pb1.Location = new System.Drawing.Point(16, 16);
-        this.pb1.Name = "pb1";
-        this.pb1.Size = new System.Drawing.Size(48, 48);
-        this.pb1.TabIndex = 49;
-        this.pb1.TabStop = false;
+        this.pbLogo.BackColor = System.Drawing.Color.White;
+        this.pbLogo.Image = ImageResources.key_blueandred;
+        this.pbLogo.Location = new System.Drawing.Point(16, 16);
+        this.pbLogo.Name = "pbLogo";
+        this.pbLogo.Size = new System.Drawing.Size(48, 48);
+        this.pbLogo.TabIndex = 49;
+        this.pbLogo.TabStop = false;
         // 
-        // cmdCreatingOrResetting
+        // cmdReset
         // 
-        cmdCreatingOrResetting.Location = new System.Drawing.Point(229, 210);
-        cmdCreatingOrResetting.Name = "cmdCreatingOrResetting";
-        cmdCreatingOrResetting.Size = new System.Drawing.Size(75, 23);
-        cmdCreatingOrResetting.TabIndex = 55;
-        cmdCreatingOrResetting.Text = "&Reset...";
-        cmdCreatingOrResetting.Click += new EventHandler(this.cmdReset_Click);
+        cmdReset.Location = new System.Drawing.Point(229, 210);
+        cmdReset.Name = "cmdReset";
+        cmdReset.Size = new System.Drawing.Size(75, 23);
+        cmdReset.TabIndex = 55;
+        cmdReset.Text = "&Reset...";
+        cmdReset.Click += new EventHandler(this.cmdReset_Click);
         // 
         // OpenDatabaseForm
         // 
@@ -229,11 +229,11 @@ public sealed class OpenDatabaseForm : System.Windows.Forms.Form
         this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
         this.CancelButton = this.cmdCancel;
         this.ClientSize = new System.Drawing.Size(314, 241);
-        this.Controls.Add(cmdCreatingOrResetting);
-        this.Controls.Add(this.pb1);
-        this.Controls.Add(this.lbl4);
-        this.Controls.Add(this.lbl3);
-        this.Controls.Add(this.lbl2);
+        this.Controls.Add(cmdReset);
+        this.Controls.Add(this.pbLogo);
+        this.Controls.Add(this.lblTitle);
+        this.Controls.Add(this.lblMsg);
+        this.Controls.Add(this.lblHeaderBack);
         this.Controls.Add(this.grpPW);
         this.Controls.Add(this.cmdCancel);
         this.Controls.Add(this.cmdOK);
@@ -248,7 +248,7 @@ public sealed class OpenDatabaseForm : System.Windows.Forms.Form
         this.Load += new System.EventHandler(this.OpenDatabaseForm_Load);
         this.grpPW.ResumeLayout(false);
         this.grpPW.PerformLayout();
-        ((System.ComponentModel.ISupportInitialize)this.pb1).EndInit();
+        ((System.ComponentModel.ISupportInitialize)this.pbLogo).EndInit();
         this.ResumeLayout(false);
 
     }
