@@ -181,25 +181,25 @@ public sealed class DataStore {
 			// 227 = 624 - 397: the first words read 397 ahead, and the rest wrap to the start,
 			// which avoids a modulo on each step.
 			while (i < 227) {
-				uint num = (this.state[i] & 2147483648u) | (this.state[i + 1] & 2147483647u);
-				this.state[i] = this.state[i + 397] ^ num >> 1 ^ this.mag01[num & 1u];
+				uint pair = (this.state[i] & 2147483648u) | (this.state[i + 1] & 2147483647u);
+				this.state[i] = this.state[i + 397] ^ pair >> 1 ^ this.mag01[pair & 1u];
 				i++;
 			}
 			while (i < 623) {
-				uint num2 = (this.state[i] & 2147483648u) | (this.state[i + 1] & 2147483647u);
-				this.state[i] = this.state[i + -227] ^ num2 >> 1 ^ this.mag01[num2 & 1u];
+				uint pair = (this.state[i] & 2147483648u) | (this.state[i + 1] & 2147483647u);
+				this.state[i] = this.state[i - 227] ^ pair >> 1 ^ this.mag01[pair & 1u];
 				i++;
 			}
 			// The last word pairs with word 0 to close the circle.
-			uint num3 = (this.state[623] & 2147483648u) | (this.state[0] & 2147483647u);
-			this.state[623] = this.state[396] ^ num3 >> 1 ^ this.mag01[num3 & 1u];
+			uint lastPair = (this.state[623] & 2147483648u) | (this.state[0] & 2147483647u);
+			this.state[623] = this.state[396] ^ lastPair >> 1 ^ this.mag01[lastPair & 1u];
 			this.index = 0;
 		}
-		uint num5 = this.state[this.index++];
-		num5 ^= num5 >> 11;
-		num5 ^= (num5 << 7 & 2636928640u);
-		num5 ^= (num5 << 15 & 4022730752u);
-		return num5 ^ num5 >> 18;
+		uint tempered = this.state[this.index++];
+		tempered ^= tempered >> 11;
+		tempered ^= (tempered << 7 & 2636928640u);
+		tempered ^= (tempered << 15 & 4022730752u);
+		return tempered ^ tempered >> 18;
 	}
 
 	private int GenerateInt31() {
@@ -223,8 +223,8 @@ public sealed class DataStore {
 	private double GenerateRes53() {
 		// The 27 and 26 high bits combine into one 53-bit integer; 67108864 is 2^26 and the last
 		// factor is 2^-53, giving [0, 1) at full double precision.
-		uint num = this.GenerateUInt32() >> 5;
-		uint num2 = this.GenerateUInt32() >> 6;
-		return ((double)num * 67108864.0 + (double)num2) * 1.1102230246251565E-16;
+		uint high = this.GenerateUInt32() >> 5;
+		uint low = this.GenerateUInt32() >> 6;
+		return (high * 67108864.0 + low) * 1.1102230246251565E-16;
 	}
 }

@@ -34,19 +34,19 @@ public sealed class RecentFilesComboBox : ComboBox {
 
 	public void AdjustDropDownWidth() {
 		Graphics graphics = base.CreateGraphics();
-		float num = 0f;
+		float widest = 0f;
 		foreach (object obj in base.Items) {
-			num = Math.Max(num, graphics.MeasureString(obj.ToString(), this.Font).Width);
+			widest = Math.Max(widest, graphics.MeasureString(obj.ToString(), this.Font).Width);
 		}
 		// Adds 30 pixels of padding to the widest text, then caps the width to the working area of
 		// the screen holding the control.
-		num += 30f;
-		int num2 = (int)decimal.Round(new decimal(num), 0);
-		if (num2 > Screen.GetWorkingArea(this).Width) {
-			num2 = Screen.GetWorkingArea(this).Width;
+		widest += 30f;
+		int width = (int)decimal.Round(new decimal(widest), 0);
+		if (width > Screen.GetWorkingArea(this).Width) {
+			width = Screen.GetWorkingArea(this).Width;
 		}
-		if (num2 > this.initialDropDownWidth) {
-			base.DropDownWidth = num2;
+		if (width > this.initialDropDownWidth) {
+			base.DropDownWidth = width;
 		}
 		graphics.Dispose();
 	}
@@ -58,23 +58,23 @@ public sealed class RecentFilesComboBox : ComboBox {
 			int x = point.X;
 			if (base.DropDownWidth > Screen.GetWorkingArea(this).Right - x) {
 				Rectangle rectangle = base.RectangleToScreen(base.ClientRectangle);
-				int num = 0;
-				int num2 = 0;
-				int num3 = 0;
+				int listHeight = 0;
+				int top = 0;
+				int left = 0;
 				for (int i = 0; i < base.Items.Count && i < base.MaxDropDownItems; i++) {
-					num += base.ItemHeight;
+					listHeight += base.ItemHeight;
 				}
 				// If the visible items are taller than the space from the control's top to the
 				// bottom of the working area, the list opens above the control with a 2-pixel gap.
-				if (num > Screen.GetWorkingArea(this).Bottom - base.PointToScreen(new Point(0, 0)).Y) {
-					num2 = rectangle.Top - num - 2;
+				if (listHeight > Screen.GetWorkingArea(this).Bottom - base.PointToScreen(new Point(0, 0)).Y) {
+					top = rectangle.Top - listHeight - 2;
 				} else {
-					num2 = rectangle.Bottom;
+					top = rectangle.Bottom;
 				}
 				// Shifts the list left by the overflow; for example, a working area ending at 1920, x
 				// of 1800 and width of 200 moves it 80 pixels left.
-				num3 = rectangle.Left - (base.DropDownWidth - (Screen.GetWorkingArea(this).Right - x));
-				RecentFilesComboBox.SetWindowPos(m.LParam, IntPtr.Zero, num3, num2, 0, 0, 1u);
+				left = rectangle.Left - (base.DropDownWidth - (Screen.GetWorkingArea(this).Right - x));
+				RecentFilesComboBox.SetWindowPos(m.LParam, IntPtr.Zero, left, top, 0, 0, 1u);
 			}
 		}
 		base.WndProc(ref m);
