@@ -95,7 +95,7 @@ public sealed class HelpDialog:System.Windows.Forms.Form {
 		// mainPicture
 		//
 		this.mainPicture.BackColor = System.Drawing.Color.White;
-		this.mainPicture.Image = ((System.Drawing.Image)(ImageResources.AboutBannerImage()));
+		this.mainPicture.Image = ImageResources.AboutBannerImage();
 		this.mainPicture.Location = new System.Drawing.Point(16, 16);
 		this.mainPicture.Name = "mainPicture";
 		this.mainPicture.Size = new System.Drawing.Size(48, 48);

@@ -229,7 +229,7 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 		//
 		// LoadButton
 		//
-		this.LoadButton.Image = ((System.Drawing.Image)(ImageResources.LoadButtonImage()));
+		this.LoadButton.Image = ImageResources.LoadButtonImage();
 		this.LoadButton.Location = new System.Drawing.Point(178, 136);
 		this.LoadButton.Name = "LoadButton";
 		this.LoadButton.Size = new System.Drawing.Size(24, 24);
@@ -274,7 +274,7 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 		//
 		// CopyButton
 		//
-		this.CopyButton.Image = ((System.Drawing.Image)(ImageResources.CopyButtonImage()));
+		this.CopyButton.Image = ImageResources.CopyButtonImage();
 		this.CopyButton.Location = new System.Drawing.Point(316, 15);
 		this.CopyButton.Name = "CopyButton";
 		this.CopyButton.Size = new System.Drawing.Size(24, 24);
@@ -351,7 +351,7 @@ public sealed class OptionsDialog:System.Windows.Forms.Form {
 		// mainPicture
 		//
 		this.mainPicture.BackColor = System.Drawing.Color.White;
-		this.mainPicture.Image = ((System.Drawing.Image)(ImageResources.OptionsBannerImage()));
+		this.mainPicture.Image = ImageResources.OptionsBannerImage();
 		this.mainPicture.Location = new System.Drawing.Point(16, 16);
 		this.mainPicture.Name = "mainPicture";
 		this.mainPicture.Size = new System.Drawing.Size(48, 48);

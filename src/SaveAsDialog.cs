@@ -335,7 +335,7 @@ public sealed class SaveAsDialog : System.Windows.Forms.Form
 		// pbImage
 		// 
 		this.pbImage.BackColor = System.Drawing.Color.White;
-		this.pbImage.Image = ((System.Drawing.Image)(ImageResources.GetExportImage()));
+		this.pbImage.Image = ImageResources.GetExportImage();
 		this.pbImage.Location = new System.Drawing.Point(16, 16);
 		this.pbImage.Name = LocalizedText.GetString(-842486829);
 		this.pbImage.Size = new System.Drawing.Size(48, 48);

@@ -128,7 +128,7 @@ public sealed class SelectionDialog : System.Windows.Forms.Form
 		// pbImage
 		// 
 		this.pbImage.BackColor = System.Drawing.Color.White;
-		this.pbImage.Image = ((System.Drawing.Image)(ImageResources.GetSelectionImage()));
+		this.pbImage.Image = ImageResources.GetSelectionImage();
 		this.pbImage.Location = new System.Drawing.Point(16, 16);
 		this.pbImage.Name = LocalizedText.GetString(-842486829);
 		this.pbImage.Size = new System.Drawing.Size(48, 48);
