@@ -97,7 +97,7 @@ public sealed class EntryEditDialog : Form
         generalTabPage.SuspendLayout();
         advancedTabPage.SuspendLayout();
         datesTabPage.SuspendLayout();
-        (((System.ComponentModel.ISupportInitialize)(headerPictureBox))).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(headerPictureBox)).BeginInit();
         SuspendLayout();
         titleLabel.Location = new System.Drawing.Point(8, 43);
         titleLabel.Name = LocalizedText.GetString(-842483304);
@@ -449,7 +449,7 @@ public sealed class EntryEditDialog : Form
         advancedTabPage.PerformLayout();
         datesTabPage.ResumeLayout(false);
         datesTabPage.PerformLayout();
-        (((System.ComponentModel.ISupportInitialize)(headerPictureBox))).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(headerPictureBox)).EndInit();
         ResumeLayout(false);
     }
     private void cancelButton_Click(Object sender, System.EventArgs e)
